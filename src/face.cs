@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no code; it only marks objects by its type.
+/// </summary>
+public class face : MonoBehaviour {
+}

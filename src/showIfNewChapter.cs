@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class showIfNewChapter : MonoBehaviour {
+	/// <summary>
+	/// Shows the notice once: consumes the flag, or removes this object if it is not set.
+	/// </summary>
+	void Awake () {
+		Constants constants = GameObject.Find("CONSTANT").GetComponent<Constants>();
+		if(constants.moreChapters){
+			constants.moreChapters = false;
+		} else {
+			Destroy(this.gameObject);
+		}
+	}
+}
