@@ -381,9 +381,11 @@ public class Player : Coordinates
 		int totalCoins = constantData.TotalCoins();
 		int totalChaps = constantData.TotalChaptersUnlocked();
 		int totalColours = constantData.TotalColoursUnlocked();
-		// A win always writes 100 plus the coins collected, even if it is lower than the saved
-		// score. The totals read before and after this write show which unlocks it caused.
-		constantData.highScores[chapIndex][level] = (100 + coinsCollected).ToString();
+		// A win saves 100 plus the coins collected unless the saved score is better. The totals
+		// read before and after this write show which unlocks it caused.
+		if (int.Parse(constantData.highScores[chapIndex][level]) < 100 + coinsCollected) {
+			constantData.highScores[chapIndex][level] = (100 + coinsCollected).ToString();
+		}
 		if (totalCoins != constantData.TotalCoins()) {
 			constantData.moreCoins = true;
 		}

@@ -91,8 +91,9 @@ public class WorldGenerator : Coordinates {
 		while(levelText == null && chunkQueue.Count - chunkNo < 1)
 			fillChunkQueue();
 		
-		// Places the next chunk once the generated length is within 25 units of the camera.
-		if(length*blockSize - Camera.main.transform.position.x/blockSize < 25){
+		// Places the next chunk once the generated length is within 25 units of the camera; a
+		// level builds nothing after its last chunk.
+		if(chunkNo < chunkQueue.Count && length*blockSize - Camera.main.transform.position.x/blockSize < 25){
 			// Past 12 units behind, no chunk is built and the player is disabled, but length and
 			// chunkNo still advance so the track catches up.
 			if(Camera.main.transform.position.x - length < 12) {
@@ -192,7 +193,7 @@ public class WorldGenerator : Coordinates {
 			string[] extraChunks = chunkTexts[highScores.Length].text.Split('&');
 			// Extra chunks unlock one per 5 points of highScores[0]: a score of 12 adds the first
 			// two.
-			for(int i = 1; i*5 < int.Parse(highScores[0]) && i < extraChunks.Length; i++) {
+			for(int i = 1; i*5 < int.Parse(highScores[0]) && i <= extraChunks.Length; i++) {
 				relevantChunks += "&"+extraChunks[i-1];
 			}
 		}

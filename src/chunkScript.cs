@@ -75,7 +75,7 @@ public class chunkScript : Coordinates {
 			Vector3 pos = Vector3fromString(blockData[0]);
 			pos += new Vector3(xOffset, 0, 0);
 			Quaternion rot = Quaternion.Euler(new Vector3(0, 0, float.Parse(blockData[1])));
-			if(blockType != BlockType.coin){
+			if(blockType != BlockType.coin && blockType != BlockType.empty){
 				GameObject newBlock = Instantiate(block, pos, rot) as GameObject;
 				Sprite[] sprites = ChooseSprite(blockType, index);
 				newBlock.GetComponent<blockScript>().setup(blockType, index, sprites, mirrored, random);
@@ -85,8 +85,8 @@ public class chunkScript : Coordinates {
 					shade *= 3.5f;
 					newBlock.GetComponent<SpriteRenderer>().color = new Color (shade, shade, shade);
 				}
-			} else {
-				// Levels always place their coins; endless mode keeps each one with chance
+			} else if(blockType == BlockType.coin) {
+				// An empty cell places nothing. Levels always place their coins; endless mode keeps each one with chance
 				// 1/coinChance.
 				if(playerScript.level != 0 || random.Next(coinChance) == 0){
 					Instantiate(coin, pos, rot);
