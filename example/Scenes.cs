@@ -46,7 +46,8 @@ public static class Scenes {
 
 	static void Game (Camera camera) {
 		camera.gameObject.AddComponent<camera>();
-		Add<buttonPause>("Pause", camera.transform, Host.MakeSprite("pause"));
+		buttonPause pause = Add<buttonPause>("Pause", camera.transform, Host.MakeSprite("pause"));
+		pause.on = pause.off = pause.GetComponent<SpriteRenderer>().sprite;
 
 		GameObject particle = Prefab<particle>("Particle").gameObject;
 		chunkScript chunk = Prefab<chunkScript>("Chunk");

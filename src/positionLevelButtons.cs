@@ -33,6 +33,9 @@ public class positionLevelButtons : MonoBehaviour {
 			if(child.GetComponent<LevelButton>()){
 				child.GetComponent<LevelButton>().active = false;
 			}
+			if(child.GetComponent<buttonLoadURL>()){
+				child.GetComponent<buttonLoadURL>().enabled = false;
+			}
 		}
 		// Only the centred child starts clickable; all others were disabled just above.
 		if(this.transform.GetChild(level).GetComponent<buttonLoadScene>()){
@@ -40,6 +43,9 @@ public class positionLevelButtons : MonoBehaviour {
 		}
 		if(this.transform.GetChild(level).GetComponent<LevelButton>()){
 			this.transform.GetChild(level).GetComponent<LevelButton>().active = true;
+		}
+		if(this.transform.GetChild(level).GetComponent<buttonLoadURL>()){
+			this.transform.GetChild(level).GetComponent<buttonLoadURL>().enabled = true;
 		}
 	}
 	

@@ -8,7 +8,12 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public class Object {
-		public string name;
+		string objectName;
+
+		public virtual string name {
+			get { return objectName; }
+			set { objectName = value; }
+		}
 		internal bool destroyed;
 
 		public static implicit operator bool (Object o) {
@@ -96,6 +101,11 @@ namespace UnityEngine {
 
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } }
+
+		public override string name {
+			get { return gameObject.name; }
+			set { gameObject.name = value; }
+		}
 
 		public T GetComponent<T> () where T : class {
 			return gameObject.GetComponent<T>();
@@ -193,7 +203,5 @@ namespace UnityEngine {
 		public IEnumerator GetEnumerator () {
 			return children.ToArray().GetEnumerator();
 		}
-
-		public new string name { get { return gameObject.name; } }
 	}
 }
