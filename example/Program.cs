@@ -29,7 +29,7 @@ public static class Program {
 		constants.LoadLevel(args[0], level);
 		Host.Step();
 		Player player = null;
-		bool dead = false;
+		int framesDead = 0;
 		for (int frame = 1; frame <= frames; frame++) {
 			Host.keys.Clear();
 			if (holds.Any(h => frame >= h[0] && frame <= h[h.Length - 1])) Host.keys.Add("space");
@@ -43,8 +43,9 @@ public static class Program {
 			if (player != null && current != player) Console.WriteLine("frame " + frame + ": restart");
 			player = current;
 			if (player == null) continue;
-			if (player.dead && !dead) Console.WriteLine("frame " + frame + ": death, saved score " + Saved(constants, player));
-			dead = player.dead;
+			// The death is saved on the frame after it happens.
+			framesDead = player.dead ? framesDead + 1 : 0;
+			if (framesDead == 2) Console.WriteLine("frame " + frame + ": death, saved score " + Saved(constants, player));
 			if (frame % 30 == 0)
 				Console.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "frame {0}: x {1:F2}, y {2:F2}, stretch {3}, score {4}, coins {5}",
 					frame, player.transform.position.x, player.transform.position.y, player.stretchScale, player.score,

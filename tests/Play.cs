@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -37,12 +38,13 @@ public class Play {
 	}
 
 	[Fact]
-	public void MusicPlaysTheLevelsTrackPausesWithTheGame () {
+	public void MusicPlaysTheLevelsTrackPausesWithTheGameAndStopsOnDeath () {
 		Constants constants = Game.Boot();
+		Application.internetReachability = NetworkReachability.NotReachable;
 		AudioSource music = GameObject.Find("Sound").GetComponent<AudioSource>();
-		Game.Play(constants, "Sea", 1);
+		Player player = Game.Play(constants, "Sea", 2);
 		Host.Step();
-		Assert.Equal("Sea 1", music.clip.name);
+		Assert.Equal("Sea 2", music.clip.name);
 		Assert.True(music.isPlaying);
 		constants.pause = true;
 		Host.Step();
@@ -53,6 +55,89 @@ public class Play {
 		music.Stop();
 		Host.Step();
 		Assert.True(music.isPlaying);
+		Game.RunUntil(() => player.dead);
+		Host.Step();
+		Assert.False(music.isPlaying);
+	}
+
+	[Fact]
+	public void DeathBurstsSavesTheRunAndRestartsTheLevelAfterASecond () {
+		Constants constants = Game.Boot();
+		Application.internetReachability = NetworkReachability.NotReachable;
+		constants.sfxVolume = 0.5f;
+		constants.playerColour = new Color(1, 0, 0);
+		Player player = Game.Play(constants, "Grass", 2);
+		Assert.True(Game.RunUntil(() => player.dead));
+		string printed = Game.Printed(() => Host.Step());
+		Assert.Contains("sound death at", printed);
+		Assert.Contains("volume 0.5", printed);
+		Assert.True(player.score > 0);
+		Assert.Equal(player.score.ToString(), constants.highScores[0][2]);
+		GameObject[] particles = GameObject.FindGameObjectsWithTag("Untagged").Where(o => o.name == "Particle(Clone)").ToArray();
+		Assert.InRange(particles.Length, 1, 64);
+		Assert.All(particles, particle => Assert.Equal(0, particle.GetComponent<SpriteRenderer>().color.g));
+		Host.Step(59);
+		Assert.Same(player, Game.Player);
+		Host.Step();
+		Assert.NotSame(player, Game.Player);
+		Assert.Equal(2, Game.Player.level);
+		Assert.Empty(Host.exceptions);
+	}
+
+	[Fact]
+	public void AdAfterADeathPausesTheGameUntilUnpausedAndNeedsTheNetwork () {
+		Constants constants = Game.Boot();
+		// A seed whose first roll, the death's, shows an ad.
+		UnityEngine.Random.InitState(10);
+		Player player = Game.Play(constants, "Grass", 2);
+		Game.RunUntil(() => player.dead);
+		Assert.Contains("ad shown", Game.Printed(() => Host.Step()));
+		Assert.True(constants.pause);
+		Host.Step(120);
+		Assert.Same(player, Game.Player);
+		constants.pause = false;
+		Assert.True(Game.RunUntil(() => Game.Player != player, 61));
+
+		Application.internetReachability = NetworkReachability.NotReachable;
+		UnityEngine.Random.InitState(10);
+		player = Game.Player;
+		Game.RunUntil(() => player.dead);
+		Assert.DoesNotContain("ad shown", Game.Printed(() => Host.Step()));
+		Assert.False(constants.pause);
+		Assert.Empty(Host.exceptions);
+	}
+
+	[Fact]
+	public void EndlessRunScoresDistanceAndCoinsAndSavesTheBestOnDeath () {
+		Constants constants = Game.Boot();
+		Application.internetReachability = NetworkReachability.NotReachable;
+		Player player = Game.Play(constants, "Sea", 0);
+		Assert.True(Game.RunUntil(() => player.dead, 3000));
+		int distance = (int)Mathf.Floor(player.transform.position.x);
+		Assert.True(player.score >= distance / player.distanceScore);
+		Assert.Equal(0, (player.score - distance / player.distanceScore) % player.coinScore);
+		Host.Step();
+		Assert.Equal(player.score.ToString(), constants.highScores[1][0]);
+		Assert.True(Game.RunUntil(() => Game.Player != player, 61));
+		Assert.Empty(Host.exceptions);
+	}
+
+	[Fact]
+	public void EndlessPoolGrowsWithTheLevelScoresAndTheEndlessBest () {
+		Constants constants = Game.Boot();
+		int[] chunks = Resources.LoadAll<TextAsset>("Chunks/Jungle").Select(file => file.text.Split('&').Length).ToArray();
+		Func<int> pool = () => {
+			Game.Play(constants, "Jungle", 0);
+			return ((string[][])typeof(WorldGenerator).GetField("chunkMaps", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.Player.GetComponent<WorldGenerator>())).Length;
+		};
+		Assert.Equal(chunks[0], pool());
+		constants.highScores[3] = new[] { "0", "5", "4", "5", "0", "0" };
+		Assert.Equal(chunks[0] + chunks[1] + chunks[3], pool());
+		constants.highScores[3][0] = "11";
+		Assert.Equal(chunks[0] + chunks[1] + chunks[3] + 2, pool());
+		constants.highScores[3][0] = "1000";
+		Assert.Equal(chunks[0] + chunks[1] + chunks[3] + chunks[6], pool());
+		Assert.Empty(Host.exceptions);
 	}
 
 	[Fact]
