@@ -30,8 +30,6 @@ namespace UnityEngine {
 			this.z = z;
 		}
 
-		public Vector3 (float x, float y) : this(x, y, 0) {}
-
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
@@ -96,11 +94,6 @@ namespace UnityEngine {
 		public float this[int index] {
 			get { return index == 0 ? r : index == 1 ? g : index == 2 ? b : a; }
 		}
-
-		public static bool operator == (Color x, Color y) { return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a; }
-		public static bool operator != (Color x, Color y) { return !(x == y); }
-		public override bool Equals (object o) { return o is Color && (Color)o == this; }
-		public override int GetHashCode () { return r.GetHashCode() ^ g.GetHashCode() ^ b.GetHashCode(); }
 	}
 
 	public struct Bounds {
