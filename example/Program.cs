@@ -50,6 +50,11 @@ public static class Program {
 				Console.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "frame {0}: x {1:F2}, y {2:F2}, stretch {3}, score {4}, coins {5}",
 					frame, player.transform.position.x, player.transform.position.y, player.stretchScale, player.score,
 					typeof(Player).GetField("coinsCollected", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(player)));
+			// Only an ad pauses here; the player closes it and unpauses.
+			if (constants.pause) {
+				Console.WriteLine("frame " + frame + ": unpause");
+				constants.pause = false;
+			}
 		}
 		return Host.exceptions.Count == 0 ? 0 : 1;
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -30,6 +31,20 @@ static class Game {
 			Host.Step();
 		}
 		return condition();
+	}
+
+	/// <summary>
+	/// Runs a level as the example does, space held on the frames given ("77-83,153-159"),
+	/// until WinScreen loads or the frames run out; watch sees each frame's number.
+	/// </summary>
+	public static void Hold (string holds, int frames, Action<int> watch = null) {
+		int[][] ranges = holds.Split(',').Select(r => r.Split('-').Select(int.Parse).ToArray()).ToArray();
+		for (int frame = 1; frame <= frames && Application.loadedLevelName == "Game"; frame++) {
+			Host.keys.Clear();
+			if (ranges.Any(r => frame >= r[0] && frame <= r[1])) Host.keys.Add("space");
+			Host.Step();
+			if (watch != null) watch(frame);
+		}
 	}
 
 	/// <summary>What the action prints.</summary>

@@ -169,4 +169,46 @@ public class Play {
 		Host.Step(5);
 		Assert.Equal(new[] { 101f }, GameObject.FindGameObjectsWithTag("Block").Where(o => o.transform.position.y == 3).Select(o => o.transform.position.x));
 	}
+
+	[Theory]
+	[InlineData(2, "77-83,153-159")]
+	[InlineData(3, "69-70,128-129")]
+	[InlineData(4, "58-59,118-119,212-213")]
+	[InlineData(5, "54-55,132-137,208-213")]
+	public void LevelIsLostWithNoInputAndWonWithItsHolds (int level, string holds) {
+		Constants constants = Game.Boot();
+		Application.internetReachability = NetworkReachability.NotReachable;
+		Player player = Game.Play(constants, "Lava", level);
+		Assert.True(Game.RunUntil(() => player.dead, 300));
+		Game.Play(constants, "Lava", level);
+		Game.Hold(holds, 400);
+		Assert.Equal("WinScreen", Application.loadedLevelName);
+		Assert.Equal("103", constants.highScores[4][level]);
+		Assert.Empty(Host.exceptions);
+	}
+
+	[Fact]
+	public void PadsChangeWhatInputDoesAndStretchAndTeleportFlipGravity () {
+		Constants constants = Game.Boot();
+		Player player = Game.Play(constants, "Grass", 5);
+		Player.Action[] action = new Player.Action[300];
+		bool[] fallDown = new bool[300];
+		float[] y = new float[300], stretch = new float[300];
+		Game.Hold("54-55,132-137,208-213", 299, frame => {
+			action[frame] = player.action;
+			fallDown[frame] = player.fallDown;
+			y[frame] = player.transform.position.y;
+			stretch[frame] = player.stretchScale;
+		});
+		Assert.Equal(Player.Action.flip, action[20]);
+		Assert.True(fallDown[53]);
+		Assert.False(fallDown[70]);
+		Assert.Equal(Player.Action.stretch, action[100]);
+		Assert.Equal(3, stretch[133]);
+		Assert.True(fallDown[136]);
+		Assert.Equal(1, stretch[136]);
+		Assert.Equal(new[] { 0f, 2f }, new[] { y[185], y[186] });
+		Assert.True(fallDown[185] && !fallDown[186]);
+		Assert.Equal("WinScreen", Application.loadedLevelName);
+	}
 }
