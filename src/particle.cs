@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// A drip that moves by a velocity, changing by a fixed acceleration every update, with no delta
-/// time. It is removed once it leaves the camera's vertical range.
+/// time. It is removed once it leaves the camera's vertical range or the view.
 /// </summary>
 public class particle : Coordinates {
 	bool stationary;
@@ -34,7 +34,7 @@ public class particle : Coordinates {
 		}
 	}
 
-	void OnBecomeInvisible(){
+	void OnBecameInvisible(){
 		Destroy(gameObject);
 	}
 }

@@ -367,7 +367,7 @@ public class Menus {
 		slightWobble wobble = null;
 		chooseRandomSprite picture = null;
 		positionLeft edge = null;
-		particle drop = null;
+		particle drop = null, side = null;
 		blockScript pad = null;
 		Transform corner = null;
 		Constants constants = Game.Boot(scene => {
@@ -381,6 +381,8 @@ public class Menus {
 			edge = Put<positionLeft>("Edge", null, 5, 3);
 			drop = Put<particle>("Drop", null, 5, -1);
 			drop.SetUp(0.1f, 0.2f, 0, 0);
+			side = Put<particle>("Side", null, 5, -3);
+			side.SetUp(1, 0, 0, 0);
 			pad = Put<blockScript>("Pad", null, 5, -2);
 			pad.setup(Coordinates.BlockType.jump, 0, frames, false, null);
 		});
@@ -390,7 +392,7 @@ public class Menus {
 		Assert.True(drop.transform.position.x > 5 && drop.transform.position.y > -1);
 		Host.Step(49);
 		Assert.Same(frames[0], pad.GetComponent<SpriteRenderer>().sprite);
-		Assert.False((bool)drop);
+		Assert.False((bool)drop || (bool)side);
 		Assert.Equal(28.5f, spinner.transform.rotation.z);
 		float drift = Vector3.Distance(new Vector3(5, 1, 0), wobble.transform.position);
 		Assert.True(drift > 0 && drift < 0.11f);
