@@ -4,17 +4,16 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine {
 	public class Object {
 		string objectName;
+		internal bool destroyed;
 
 		public virtual string name {
 			get { return objectName; }
 			set { objectName = value; }
 		}
-		internal bool destroyed;
 
 		public static implicit operator bool (Object o) {
 			return o != null && !o.destroyed;
