@@ -86,7 +86,7 @@ public class chunkScript : Coordinates {
 					newBlock.GetComponent<SpriteRenderer>().color = new Color (shade, shade, shade);
 				}
 			} else if(blockType == BlockType.coin) {
-				// An empty cell places nothing. Levels always place their coins; endless mode keeps each one with chance
+				// Levels always place their coins; endless mode keeps each one with chance
 				// 1/coinChance.
 				if(playerScript.level != 0 || random.Next(coinChance) == 0){
 					Instantiate(coin, pos, rot);
