@@ -1,7 +1,6 @@
 // The start: boots the game, loads a level as a chapter menu's level button would, then runs
 // frames with space held on the frames given, printing the run.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -11,12 +10,12 @@ public static class Program {
 
 	public static int Main (string[] args) {
 		int level, frames = 3000;
-		List<int[]> holds = new List<int[]>();
+		int[][] holds = new int[0][];
 		try {
 			if (!Coordinates.chapters.Contains(args[0]) || !int.TryParse(args[1], out level) || level < 0 || level > 5) throw new FormatException();
 			for (int i = 2; i < args.Length; i += 2) {
 				if (args[i] == "--frames") frames = int.Parse(args[i + 1]);
-				else if (args[i] == "--hold") holds = args[i + 1].Split(',').Select(r => r.Split('-').Select(int.Parse).ToArray()).ToList();
+				else if (args[i] == "--hold") holds = Holds(args[i + 1]);
 				else throw new FormatException();
 			}
 		} catch (Exception) {
@@ -31,8 +30,7 @@ public static class Program {
 		Player player = null;
 		int framesDead = 0;
 		for (int frame = 1; frame <= frames; frame++) {
-			Host.keys.Clear();
-			if (holds.Any(h => frame >= h[0] && frame <= h[h.Length - 1])) Host.keys.Add("space");
+			Press(holds, frame);
 			Host.Step();
 			if (Application.loadedLevelName == "WinScreen") {
 				Console.WriteLine("frame " + frame + ": win, saved score " + Saved(constants, player) + ", WinScreen loads");
@@ -57,6 +55,17 @@ public static class Program {
 			}
 		}
 		return Host.exceptions.Count == 0 ? 0 : 1;
+	}
+
+	/// <summary>Reads a hold schedule: "77-83,153-159" holds space on frames 77 to 83 and 153 to 159.</summary>
+	public static int[][] Holds (string schedule) {
+		return schedule.Split(',').Select(r => r.Split('-').Select(int.Parse).ToArray()).ToArray();
+	}
+
+	/// <summary>Holds space on this frame if the schedule says so.</summary>
+	public static void Press (int[][] holds, int frame) {
+		Host.keys.Clear();
+		if (holds.Any(h => frame >= h[0] && frame <= h[h.Length - 1])) Host.keys.Add("space");
 	}
 
 	static string Saved (Constants constants, Player player) {

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -38,10 +37,9 @@ static class Game {
 	/// until WinScreen loads or the frames run out; watch sees each frame's number.
 	/// </summary>
 	public static void Hold (string holds, int frames, Action<int> watch = null) {
-		int[][] ranges = holds.Split(',').Select(r => r.Split('-').Select(int.Parse).ToArray()).ToArray();
+		int[][] ranges = Program.Holds(holds);
 		for (int frame = 1; frame <= frames && Application.loadedLevelName == "Game"; frame++) {
-			Host.keys.Clear();
-			if (ranges.Any(r => frame >= r[0] && frame <= r[1])) Host.keys.Add("space");
+			Program.Press(ranges, frame);
 			Host.Step();
 			if (watch != null) watch(frame);
 		}
