@@ -330,7 +330,7 @@ public class Player : Coordinates
 			// Hitting something while rising cancels the rest of the jump. The character is nudged
 			// back by half a step per pass until it is clear.
 			while (!dead && hasCollided()) {
-				float pushBack = fallDown ? -fallDir / 2 : fallDir / 2;
+				float pushBack = -fallDir / 2;
 				transform.Translate(0, pushBack, 0);
 				jumping = false;
 				framesJumping = 0;
@@ -436,6 +436,7 @@ public class Player : Coordinates
 				body.GetComponent<SpriteRenderer>().sprite = initialSprite;
 				body.GetComponent<Renderer>().enabled = true;
 				face.GetComponent<Renderer>().enabled = true;
+				transform.localScale = new Vector3(transform.localScale.x, Mathf.Abs(transform.localScale.y), transform.localScale.z);
 				fallDown = true;
 				framesAirborne = 0;
 				jumping = false;
@@ -444,6 +445,7 @@ public class Player : Coordinates
 				framesDead = 0;
 				action = Action.stretch;
 				usedTouchPads = new List<GameObject>();
+				return;
 			}
 		}
 		// Each death sprite stays for two frames, then the body is hidden.

@@ -189,7 +189,7 @@ public class WorldGenerator : Coordinates {
 				relevantChunks += "&"+chunkTexts[i];
 			}
 		}
-		if(chunkTexts[highScores.Length-1] != null) {
+		if(chunkTexts[highScores.Length] != null) {
 			string[] extraChunks = chunkTexts[highScores.Length].text.Split('&');
 			// Extra chunks unlock one per 5 points of highScores[0]: a score of 12 adds the first
 			// two.
@@ -227,7 +227,7 @@ public class WorldGenerator : Coordinates {
 		for(int i = 0; i < mgSpeeds.Length; i++) {
 			try {
 				mgSpeeds[i] = float.Parse(stuffInDetailFile[5].Split(',')[i]);
-			} catch(IndexOutOfRangeException e) {
+			} catch(Exception e) when (e is IndexOutOfRangeException || e is FormatException) {
 				try {
 					mgSpeeds[i] = mgSpeeds[i-1];
 				} catch(IndexOutOfRangeException ee) {
@@ -272,7 +272,7 @@ public class WorldGenerator : Coordinates {
 		for(int i = 0; i < mgSpeeds.Length; i++) {
 			try {
 				mgSpeeds[i] = float.Parse(stuffInDetailFile[5].Split(',')[i]);
-			} catch(IndexOutOfRangeException e) {
+			} catch(Exception e) when (e is IndexOutOfRangeException || e is FormatException) {
 				try {
 					mgSpeeds[i] = mgSpeeds[i-1];
 				} catch(IndexOutOfRangeException ee) {

@@ -9,8 +9,10 @@ public class ads : MonoBehaviour
 {
 	void Awake () 
 	{
-		if(GameObject.FindGameObjectsWithTag("ADS").Length>1)
+		if(GameObject.FindGameObjectsWithTag("ADS").Length>1) {
 			Destroy(gameObject);
+			return;
+		}
 		
 		DontDestroyOnLoad(gameObject);
 		

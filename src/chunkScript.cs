@@ -134,7 +134,7 @@ public class chunkScript : Coordinates {
 		return new Sprite[] {blocks[index]};
 	}
 
-	void OnBecomeInvisible(){
+	void OnBecameInvisible(){
 		Destroy(gameObject);
 	}
 }

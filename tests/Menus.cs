@@ -359,7 +359,7 @@ public class Menus {
 		Assert.Equal("open URL site2", Tap(links[1]).Trim());
 	}
 
-	// J14: spin, wobble, random unlocked sprite, left snap, top-right pin, particle flight, pad frames, off-view blocks.
+	// J14: spin, wobble, random unlocked sprite, left snap, top-right pin, particle flight, pad frames, off-view blocks and chunks.
 	[Fact]
 	public void EffectsMoveAnimateAndLeaveTheView () {
 		Sprite[] frames = Enumerable.Range(0, 8).Select(i => Host.MakeSprite("frame " + i)).ToArray();
@@ -369,6 +369,7 @@ public class Menus {
 		positionLeft edge = null;
 		particle drop = null, side = null;
 		blockScript pad = null;
+		chunkScript chunk = null;
 		Transform corner = null;
 		Constants constants = Game.Boot(scene => {
 			Camera.main.gameObject.AddComponent<camera>();
@@ -385,6 +386,7 @@ public class Menus {
 			side.SetUp(1, 0, 0, 0);
 			pad = Put<blockScript>("Pad", null, 5, -2);
 			pad.setup(Coordinates.BlockType.jump, 0, frames, false, null);
+			chunk = Put<chunkScript>("Chunk", null, 5, -4);
 		});
 		constants.highScores[0][1] = constants.highScores[0][2] = "100";
 		Host.Step(8);
@@ -402,6 +404,7 @@ public class Menus {
 		Camera.main.transform.position += new Vector3(30, 0, 0);
 		Host.Step();
 		Assert.False((bool)pad);
+		Assert.False((bool)chunk);
 		Assert.Empty(Host.exceptions);
 	}
 }

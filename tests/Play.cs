@@ -211,4 +211,26 @@ public class Play {
 		Assert.True(fallDown[185] && !fallDown[186]);
 		Assert.Equal("WinScreen", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void JumpFromTheCeilingIsPushedBackOffABlockBelow () {
+		// Floor at -1 and ceiling at 3; a flip pad, then a doJump pad on the ceiling and a ledge at 0.
+		string level = "0,0,0\n8\n2\n1,2,4,4,0\n0.2\n0.5,0.7\n&10|3,0,0\n0\nf\nf\n0|8,2,0\n0\nf\nJ\n0";
+		for (int x = 0; x < 30; x++)
+			level += (x % 10 == 0 && x > 0 ? "&10" : "") + "|" + x % 10 + ",-1,0\n0\nf\nb\n0|" + x % 10 + ",3,0\n0\nf\nb\n0" + (x >= 12 && x <= 20 ? "|" + x % 10 + ",0,0\n0\nf\nb\n0" : "");
+		Constants constants = Game.Boot(scene => {
+			if (scene == "Game") GameObject.Find("Player").GetComponent<WorldGenerator>().grassLevels = new[] { new TextAsset { text = level } };
+		});
+		Player player = Game.Play(constants, "Grass", 1);
+		Assert.True(Game.RunUntil(() => player.transform.position.x >= 14));
+		Assert.Equal(Player.Action.jump, player.action);
+		Assert.Equal(2, player.transform.position.y);
+		Host.keys.Add("space");
+		Host.Step();
+		Host.keys.Clear();
+		Host.Step(10);
+		Assert.False(player.dead);
+		Assert.Equal(2, player.transform.position.y);
+		Assert.Empty(Host.exceptions);
+	}
 }
