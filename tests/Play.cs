@@ -225,10 +225,7 @@ public class Play {
 		Assert.True(Game.RunUntil(() => player.transform.position.x >= 14));
 		Assert.Equal(Player.Action.jump, player.action);
 		Assert.Equal(2, player.transform.position.y);
-		Host.keys.Add("space");
-		Host.Step();
-		Host.keys.Clear();
-		Host.Step(10);
+		Game.Hold("1-1", 11);
 		Assert.False(player.dead);
 		Assert.Equal(2, player.transform.position.y);
 		Assert.Empty(Host.exceptions);
