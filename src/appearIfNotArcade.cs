@@ -11,7 +11,7 @@ public class appearIfNotArcade: MonoBehaviour {
 	void Update () {
 		
 		if (!hasShown) {
-			GetComponent<SpriteRenderer>().enabled = (GameObject.Find("Player").GetComponent<WorldGenerator>().level==0) ? false : true;
+			GetComponent<SpriteRenderer>().enabled = GameObject.Find("Player").GetComponent<WorldGenerator>().level != 0;
 		}
 	}
 }

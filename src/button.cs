@@ -81,7 +81,7 @@ public abstract class button : MonoBehaviour {
 				stayOffUntilNoInput = false;
 			}
 			// Must be set after the checks above, which read the previous frame's value.
-			touchedLastFrame = (Input.touchCount == 1 || Input.GetMouseButton(0)) ? true : false;
+			touchedLastFrame = Input.touchCount == 1 || Input.GetMouseButton(0);
 			oldPoint = point;
 			sr.sprite = (touched) ? on : off;
 		}

@@ -28,15 +28,15 @@ public class chunkScript : Coordinates {
 		xOffset = _xOffset;
 		// These rolls are made once per chunk, so every 'l', 'L' or 'd' cell in the chunk resolves
 		// the same way.
-		bool spike_liquid = (random.Next(2) == 1) ? true : false; //one for spike, zero for liquid
-		bool liquid_not = (random.Next(2) == 1) ? true : false;
-		bool liquid_block = (random.Next(2) == 1) ? true : false;
+		bool spike_liquid = random.Next(2) == 1; //one for spike, zero for liquid
+		bool liquid_not = random.Next(2) == 1;
+		bool liquid_block = random.Next(2) == 1;
 		yield return null;
 		// Entry 0 is the chunk header; blocks start at 1. Each block's lines are position,
 		// rotation, mirror flag, type char and comma-separated sprite indices.
 		for(int i = 1; i < chunkMap.Length; i++){
 			string[] blockData = chunkMap[i].Split("\n"[0]);
-			bool mirrored = (blockData[2][0] == 't') ? true : false;
+			bool mirrored = blockData[2][0] == 't';
 			char type = blockData[3][0];
 			// One of the listed sprite indices is picked at random.
 			int index = int.Parse(blockData[4].Split(',')[random.Next(blockData[4].Split(',').Length)]);

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class showBG : checkBox {
 	public override void checkSetting(){
-		setting = GameObject.Find("CONSTANT").GetComponent<Constants>().showBGbutton ? true : false;
+		setting = GameObject.Find("CONSTANT").GetComponent<Constants>().showBGbutton;
 	}
 	
 	public override void Action(){

@@ -5,7 +5,7 @@ public class showMG : checkBox {
 	/// Checkbox bound to the showMGbutton flag on the CONSTANT object.
 	/// </summary>
 	public override void checkSetting(){
-		setting = GameObject.Find("CONSTANT").GetComponent<Constants>().showMGbutton ? true : false;
+		setting = GameObject.Find("CONSTANT").GetComponent<Constants>().showMGbutton;
 	}
 	
 	public override void Action(){
