@@ -200,9 +200,7 @@ public class WorldGenerator : Coordinates {
 		string[] relevantChunksArray = relevantChunks.Split('&');
 		chunkMaps = new string[relevantChunksArray.Length][];
 		for(int i = 0; i < relevantChunksArray.Length; i++) {
-			string[] tempArray = relevantChunksArray[i].Split('|');
-			chunkMaps[i] = new string[tempArray.Length];
-			Array.Copy(tempArray, 0, chunkMaps[i], 0, tempArray.Length);
+			chunkMaps[i] = relevantChunksArray[i].Split('|');
 		}
 		// -1 marks endless mode as having no fixed length.
 		maxLength = -1;
@@ -230,7 +228,7 @@ public class WorldGenerator : Coordinates {
 			} catch(Exception e) when (e is IndexOutOfRangeException || e is FormatException) {
 				try {
 					mgSpeeds[i] = mgSpeeds[i-1];
-				} catch(IndexOutOfRangeException ee) {
+				} catch(IndexOutOfRangeException) {
 					//ignore
 				}
 			}
@@ -243,9 +241,7 @@ public class WorldGenerator : Coordinates {
 		string[] levelFile = levelText.text.Split('&');
 		chunkMaps = new string[levelFile.Length-1][];
 		for(int i = 0; i < chunkMaps.Length; i++) {
-			string[] tempArray = levelFile[i+1].Split('|');
-			chunkMaps[i] = new string[tempArray.Length];
-			Array.Copy(tempArray, 0, chunkMaps[i], 0, tempArray.Length);
+			chunkMaps[i] = levelFile[i+1].Split('|');
 		}
 		for(int i = 0; i < chunkMaps.Length; i++) {
 			chunkQueue.Add(chunkMaps[i]);
@@ -275,7 +271,7 @@ public class WorldGenerator : Coordinates {
 			} catch(Exception e) when (e is IndexOutOfRangeException || e is FormatException) {
 				try {
 					mgSpeeds[i] = mgSpeeds[i-1];
-				} catch(IndexOutOfRangeException ee) {
+				} catch(IndexOutOfRangeException) {
 					//ignore
 				}
 			}

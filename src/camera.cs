@@ -17,7 +17,7 @@ public class camera : MonoBehaviour
 	{
 		// orthographicSize is half the view height, and multiplying it by aspect gives half the
 		// width; z is fixed at -9.
-		transform.GetChild(0).transform.position = new Vector3(transform.position.x + GetComponent<Camera>().orthographicSize * GetComponent<Camera>().aspect - transform.GetChild(0).GetComponent<Renderer>().bounds.extents.x - xOffset, transform.position.y + GetComponent<Camera>().orthographicSize - transform.GetChild(0).GetComponent<Renderer>().bounds.extents.y - yOffset, -9);
+		transform.GetChild(0).position = new Vector3(transform.position.x + GetComponent<Camera>().orthographicSize * GetComponent<Camera>().aspect - transform.GetChild(0).GetComponent<Renderer>().bounds.extents.x - xOffset, transform.position.y + GetComponent<Camera>().orthographicSize - transform.GetChild(0).GetComponent<Renderer>().bounds.extents.y - yOffset, -9);
 		GameObject playerObject = GameObject.Find("Player");
 		if (playerObject && playerObject.GetComponent<Player>()) {
 			player = playerObject.transform;

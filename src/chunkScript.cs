@@ -103,7 +103,6 @@ public class chunkScript : Coordinates {
 	private Sprite[] ChooseSprite(BlockType blockType, int index) {
 		switch(blockType){
 			case BlockType.block:
-				index = index;
 				break;
 			case BlockType.spike:
 				// Spike sprites follow the 32 plain block sprites in the chapter sheet.

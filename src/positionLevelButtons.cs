@@ -84,27 +84,27 @@ public class positionLevelButtons : MonoBehaviour {
 			// Moving left: the old centre (pre) slides to the left slot and the new centre arrives
 			// from the right, so postPost is not touched.
 			if(!movingRight){
-				this.transform.GetChild(prePre).position = Vector3.Lerp(left, farLeft, (float)frame/(float)maxFrames);
-				this.transform.GetChild(pre).position = Vector3.Lerp(centre, left, (float)frame/(float)maxFrames);
-				this.transform.GetChild(level).position = Vector3.Lerp(right, centre, (float)frame/(float)maxFrames);
-				this.transform.GetChild(post).position = Vector3.Lerp(farRight, right, (float)frame/(float)maxFrames);
+				this.transform.GetChild(prePre).position = Vector3.Lerp(left, farLeft, (float)frame/maxFrames);
+				this.transform.GetChild(pre).position = Vector3.Lerp(centre, left, (float)frame/maxFrames);
+				this.transform.GetChild(level).position = Vector3.Lerp(right, centre, (float)frame/maxFrames);
+				this.transform.GetChild(post).position = Vector3.Lerp(farRight, right, (float)frame/maxFrames);
 				
 				// Scales follow the same interpolation factor as positions so size and slot change
 				// together.
-				this.transform.GetChild(prePre).localScale = Vector3.Lerp(new Vector3(sideScale, sideScale, sideScale), new Vector3(awayScale, awayScale, awayScale), (float)frame/(float)maxFrames);
-				this.transform.GetChild(pre).localScale = Vector3.Lerp(new Vector3(mainScale, mainScale, mainScale), new Vector3(sideScale, sideScale, sideScale), (float)frame/(float)maxFrames);
-				this.transform.GetChild(level).localScale = Vector3.Lerp(new Vector3(sideScale, sideScale, sideScale), new Vector3(mainScale, mainScale, mainScale), (float)frame/(float)maxFrames);
-				this.transform.GetChild(post).localScale = Vector3.Lerp(new Vector3(awayScale, awayScale, awayScale), new Vector3(sideScale, sideScale, sideScale), (float)frame/(float)maxFrames);
+				this.transform.GetChild(prePre).localScale = Vector3.Lerp(new Vector3(sideScale, sideScale, sideScale), new Vector3(awayScale, awayScale, awayScale), (float)frame/maxFrames);
+				this.transform.GetChild(pre).localScale = Vector3.Lerp(new Vector3(mainScale, mainScale, mainScale), new Vector3(sideScale, sideScale, sideScale), (float)frame/maxFrames);
+				this.transform.GetChild(level).localScale = Vector3.Lerp(new Vector3(sideScale, sideScale, sideScale), new Vector3(mainScale, mainScale, mainScale), (float)frame/maxFrames);
+				this.transform.GetChild(post).localScale = Vector3.Lerp(new Vector3(awayScale, awayScale, awayScale), new Vector3(sideScale, sideScale, sideScale), (float)frame/maxFrames);
 			} else {
-				this.transform.GetChild(pre).position = Vector3.Lerp(farLeft, left, (float)frame/(float)maxFrames);
-				this.transform.GetChild(level).position = Vector3.Lerp(left, centre, (float)frame/(float)maxFrames);
-				this.transform.GetChild(post).position = Vector3.Lerp(centre, right, (float)frame/(float)maxFrames);
-				this.transform.GetChild(postPost).position = Vector3.Lerp(right,farRight, (float)frame/(float)maxFrames);
+				this.transform.GetChild(pre).position = Vector3.Lerp(farLeft, left, (float)frame/maxFrames);
+				this.transform.GetChild(level).position = Vector3.Lerp(left, centre, (float)frame/maxFrames);
+				this.transform.GetChild(post).position = Vector3.Lerp(centre, right, (float)frame/maxFrames);
+				this.transform.GetChild(postPost).position = Vector3.Lerp(right,farRight, (float)frame/maxFrames);
 				
-				this.transform.GetChild(pre).localScale = Vector3.Lerp(new Vector3(awayScale, awayScale, awayScale), new Vector3(sideScale, sideScale, sideScale), (float)frame/(float)maxFrames);
-				this.transform.GetChild(level).localScale = Vector3.Lerp(new Vector3(sideScale, sideScale, sideScale), new Vector3(mainScale, mainScale, mainScale), (float)frame/(float)maxFrames);
-				this.transform.GetChild(post).localScale = Vector3.Lerp(new Vector3(mainScale, mainScale, mainScale), new Vector3(sideScale, sideScale, sideScale), (float)frame/(float)maxFrames);
-				this.transform.GetChild(postPost).localScale = Vector3.Lerp(new Vector3(sideScale, sideScale, sideScale), new Vector3(awayScale, awayScale, awayScale), (float)frame/(float)maxFrames);
+				this.transform.GetChild(pre).localScale = Vector3.Lerp(new Vector3(awayScale, awayScale, awayScale), new Vector3(sideScale, sideScale, sideScale), (float)frame/maxFrames);
+				this.transform.GetChild(level).localScale = Vector3.Lerp(new Vector3(sideScale, sideScale, sideScale), new Vector3(mainScale, mainScale, mainScale), (float)frame/maxFrames);
+				this.transform.GetChild(post).localScale = Vector3.Lerp(new Vector3(mainScale, mainScale, mainScale), new Vector3(sideScale, sideScale, sideScale), (float)frame/maxFrames);
+				this.transform.GetChild(postPost).localScale = Vector3.Lerp(new Vector3(sideScale, sideScale, sideScale), new Vector3(awayScale, awayScale, awayScale), (float)frame/maxFrames);
 
 			}
 			
