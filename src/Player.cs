@@ -281,18 +281,18 @@ public class Player : Coordinates
 		float gravityDirection = down ? -blockSize / 2 : blockSize / 2;
 
 		//check for grounding
-		float playerBottomEdge = transform.position.x + blockSize/2;
-		float playerTopEdge = transform.position.x - blockSize/2;
+		float playerRightEdge = transform.position.x + blockSize/2;
+		float playerLeftEdge = transform.position.x - blockSize/2;
 		float height = transform.position.y + (gravityDirection * stretchScale);
 		foreach (GameObject g in allBlocks) {
 			// Only normal blocks count as ground, so coins, pads and hazards never hold the
 			// character up.
 			if (g.name != "Coin(Clone)" && g.GetComponent<blockScript>().type == Coordinates.BlockType.normal) {
 				//CHECK X
-				if (playerBottomEdge >= g.transform.position.x - blockSize/2 && 
-					playerBottomEdge <= g.transform.position.x + blockSize/2 || 
-					playerTopEdge <= g.transform.position.x + blockSize/2 && 
-					playerBottomEdge >= g.transform.position.x + blockSize/2) {
+				if (playerRightEdge >= g.transform.position.x - blockSize/2 && 
+					playerRightEdge <= g.transform.position.x + blockSize/2 || 
+					playerLeftEdge <= g.transform.position.x + blockSize/2 && 
+					playerRightEdge >= g.transform.position.x + blockSize/2) {
 					//CHECK Y
 					if (g.transform.position.y == height + gravityDirection) {
 						return true;
@@ -324,13 +324,13 @@ public class Player : Coordinates
 			framesJumping >= jumpDistances.Length && jumpDistances[jumpDistances.Length - 1] != 0) {
 			float jumpDistance = framesJumping < jumpDistances.Length ? 
 				blockSize / jumpDistances[framesJumping] : blockSize / jumpDistances[jumpDistances.Length - 1];
-			float fallDir = fallDown ? jumpDistance : -jumpDistance;
-			transform.Translate(new Vector3(0, fallDir, 0));
+			float jumpDir = fallDown ? jumpDistance : -jumpDistance;
+			transform.Translate(new Vector3(0, jumpDir, 0));
 
 			// Hitting something while rising cancels the rest of the jump. The character is nudged
 			// back by half a step per pass until it is clear.
 			while (!dead && hasCollided()) {
-				float pushBack = -fallDir / 2;
+				float pushBack = -jumpDir / 2;
 				transform.Translate(0, pushBack, 0);
 				jumping = false;
 				framesJumping = 0;
@@ -595,16 +595,16 @@ public class Player : Coordinates
 							// empty slot in that column. The character is placed there.
 							while (stillLooking) {
 								bottomPoint += blockSize;
-								bool half = true;
+								bool slotEmpty = true;
 
 								foreach (GameObject aG in goalPosList) {
 									if (aG.transform.position.y == bottomPoint) {
-										half = false;
+										slotEmpty = false;
 										break;
 									}
 								}
 
-								if (half) { 
+								if (slotEmpty) { 
 									stillLooking = false;
 								}
 							}

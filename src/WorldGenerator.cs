@@ -162,18 +162,18 @@ public class WorldGenerator : Coordinates {
 		}
 	}
 	
-	public void LoadLevel (string levelName, int levelNumb) {
-		chapter = levelName;
+	public void LoadLevel (string chapterName, int levelNumb) {
+		chapter = chapterName;
 		level = levelNumb;
 		GetComponent<Player>().chapter = chapter;
 		GetComponent<Player>().level = level;
 		if(levelNumb == 0){
 			// The chapter name must be in chapters; a missing name gives index -1 and the lookup
 			// throws.
-			chunkTexts = chunks[Array.IndexOf(chapters, levelName)];
+			chunkTexts = chunks[Array.IndexOf(chapters, chapterName)];
 		} else {
 			// Level numbers start at 1, so level n is element n-1.
-			levelText = levels[Array.IndexOf(chapters, levelName)][levelNumb-1];
+			levelText = levels[Array.IndexOf(chapters, chapterName)][levelNumb-1];
 		}
 		Begin();
 	}
